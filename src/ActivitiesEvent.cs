@@ -118,6 +118,8 @@ public class ActivitiesEvent : MonoBehaviour
         Base.GetInit().m_MonthPrizeWindow.SetActive(true);
     }
 
+	void OpenWindow(int nIndex) { Open(nIndex); }
+
 	void GoBack()
 	{
         Open(-1);

@@ -6,6 +6,7 @@ public enum EUI_Type
     /// every integer maps to a panel.
     /// </summary>
     FreeChange = 0,//免费更换
+    EUI_GameStatus_Activity = 0,//活动界面
     MissionChange = 1,//任务解锁
     Beauty = 2,//美照上传
     Display = 3,//展示

@@ -2,9 +2,9 @@ using Foundation;
 
 public class UpdateMonitor : IMonitor
 {
-	public void NotifyStatus(EComponentType type, EErrorCode code, int param)
+	public void NotifyStatus(EComponentType type, Foundation.EErrorCode code, int param)
 	{
-		if( code != EErrorCode.ECODE_NONE )
+		if( code != Foundation.EErrorCode.ECODE_NONE )
 		{
 			DownLoadWindow.GetInit().SetErrorInfo(code);
 			return;
