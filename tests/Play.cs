@@ -64,6 +64,7 @@ public static class Play
 		while (!condition())
 		{
 			Assert.True(DateTime.Now < end, "timed out");
+			Assert.Empty(Engine.Exceptions);
 			Engine.Step(dt);
 			Thread.Sleep(2);
 		}

@@ -140,14 +140,14 @@ namespace GameServer
 		// The version check, and the login that makes a new player.
 		int Enter(int cmd, JsonObject paras, string uid, ref Player player, JsonObject result)
 		{
-			if (Version.Parse((string)paras["version"]) < Version.Parse(ClientVersion)) return 5;
 			if (cmd == 6001)
 			{
 				result["url"] = "http://127.0.0.1:" + Port + "/patch";
 				result["size"] = Patch.Length;
 				result["sum"] = Convert.ToHexString(MD5.HashData(Patch));
-				return (int)paras["resource"] < ResourceVersion ? 6 : 2;
 			}
+			if (Version.Parse((string)paras["version"]) < Version.Parse(ClientVersion)) return 5;
+			if (cmd == 6001) return (int)paras["resource"] < ResourceVersion ? 6 : 2;
 			if (string.IsNullOrEmpty(uid)) return 11;
 			if (player == null) Players[uid] = player = new Player { Name = "淑女" + uid.Substring(Math.Max(0, uid.Length - 4)) };
 			player.Sig = Guid.NewGuid().ToString("N");
