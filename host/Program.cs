@@ -1,7 +1,7 @@
 // The host: runs the game on the engine's stand-in in real time, takes typed commands between
 // frames and prints what the screen would show. Usage: Host [DATA_FOLDER]
 //   click NAME               the OnClick message to that object, as a tap
-//   send NAME METHOD [ARG]   what a button elsewhere would do: show the object, then the message
+//   send NAME [METHOD [ARG]] what a button elsewhere would do: show the object, then the message
 //   key NAME                 a key held for one frame (Escape)
 //   show                     the active objects with their label texts and sprite names
 //   quit
@@ -76,10 +76,10 @@ public static class Program
 				if (!window) { Console.WriteLine("no object " + words[1]); break; }
 				window.SetActive(true);
 				object arg = words.Length < 4 ? null : int.TryParse(words[3], out int n) ? n : (object)words[3];
-				window.SendMessage(words[2], arg, SendMessageOptions.DontRequireReceiver);
+				if (words.Length > 2) window.SendMessage(words[2], arg, SendMessageOptions.DontRequireReceiver);
 				break;
 			default:
-				Console.WriteLine("commands: click NAME | send NAME METHOD [ARG] | key NAME | show | quit");
+				Console.WriteLine("commands: click NAME | send NAME [METHOD [ARG]] | key NAME | show | quit");
 				break;
 		}
 		return true;
