@@ -29,7 +29,14 @@ public static class Program
 		{
 			while (input.TryTake(out string line))
 			{
-				if (!Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries))) return;
+				try
+				{
+					if (!Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries))) return;
+				}
+				catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentException)
+				{
+					Command(new[] { "help" });
+				}
 			}
 			double now = clock.Elapsed.TotalSeconds;
 			Engine.Step((float)(now - last));

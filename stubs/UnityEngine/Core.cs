@@ -114,11 +114,11 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>As in the engine, this stops only coroutines that were started by name.</summary>
-		public void StopCoroutine(string methodName)
-		{
-			Engine.routines.RemoveAll(c => c.owner == this && c.name == methodName);
-		}
+		/// <summary>
+		/// As in the engine, this stops only coroutines that were started by name; the scripts start
+		/// none that way, so it stops none.
+		/// </summary>
+		public void StopCoroutine(string methodName) { }
 
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
 
@@ -273,7 +273,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal string name;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object wait;
 		internal float until;
@@ -421,12 +420,12 @@ namespace UnityEngine
 			MethodInfo m = Find(b.GetType(), name);
 			if (m == null) return false;
 			ParameterInfo[] ps = m.GetParameters();
-			object[] args = ps.Length == 0 ? null : new[] { Convert(value, ps[0].ParameterType) };
 			try
 			{
+				object[] args = ps.Length == 0 ? null : new[] { Convert(value, ps[0].ParameterType) };
 				if (m.Invoke(b, args) is IEnumerator routine) b.StartCoroutine(routine);
 			}
-			catch (TargetInvocationException ex) { Report(ex.InnerException); }
+			catch (Exception ex) { Report(ex is TargetInvocationException t ? t.InnerException : ex); }
 			return true;
 		}
 
