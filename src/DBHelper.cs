@@ -64,7 +64,7 @@ public class MaterialTleHelper : Singleton<MaterialTleHelper>
 	public MaterialTle FindMaterialTle(int nID)
 	{
 		string[] row = Singleton<DBHelper>.InStance().Find("material", nID);
-		return row == null ? null : new MaterialTle { nID = nID, strName = row[2] };
+		return row == null ? null : new MaterialTle { strName = row[2] };
 	}
 }
 
@@ -72,14 +72,13 @@ public class BusinessStreetHelper : Singleton<BusinessStreetHelper>
 {
 	public class BusinssStreetTle
 	{
-		public int nID;
 		public int[] nGoods;	// 出售的素材
 	}
 
 	public BusinssStreetTle FindBusinessStreet(int nID)
 	{
 		string[] row = Singleton<DBHelper>.InStance().Find("street", nID);
-		return row == null ? null : new BusinssStreetTle { nID = nID, nGoods = DBHelper.Ints(row, 2) };
+		return row == null ? null : new BusinssStreetTle { nGoods = DBHelper.Ints(row, 2) };
 	}
 }
 
@@ -88,6 +87,6 @@ public class MapHelper : Singleton<MapHelper>
 	public MissionPoint FindMapMissionPoint(int nPointID)
 	{
 		string[] row = Singleton<DBHelper>.InStance().Find("point", nPointID);
-		return row == null ? null : new MissionPoint { nID = nPointID, nMap = int.Parse(row[2]), nMissions = DBHelper.Ints(row, 3) };
+		return row == null ? null : new MissionPoint { nMap = int.Parse(row[2]) };
 	}
 }

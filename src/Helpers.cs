@@ -111,7 +111,7 @@ public class MaterialDepotHelper : Singleton<MaterialDepotHelper>
 	{
 		if (!m_Materials.ContainsKey(nID))
 		{
-			m_Materials[nID] = new LadiesAsset { id = nID };
+			m_Materials[nID] = new LadiesAsset();
 		}
 		m_Materials[nID].num += nNum;
 	}

@@ -134,9 +134,7 @@ public class LadiesAnnouncement
 
 public class MissionPoint
 {
-	public int nID;			// 地图上的点ID
 	public int nMap;		// 所在地图
-	public int[] nMissions;	// 点上的任务
 }
 
 public class MissionStatus
@@ -153,13 +151,11 @@ public class MissionGift
 
 public class MaterialTle
 {
-	public int nID;
 	public string strName;
 }
 
 public class LadiesAsset
 {
-	public int id;
 	public int num;
 }
 

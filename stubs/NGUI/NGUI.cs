@@ -33,7 +33,6 @@ public class InvBaseItem
 	public enum Slot { None, Head, Body, Hands, Legs, Feet, Trinket }
 
 	public int id;
-	public string name;
 	public Slot slot;
 	public int minItemLevel = 1;
 	public int maxItemLevel = 50;
