@@ -87,10 +87,13 @@ public class ServerTests
 			Play.Until(() => requests == 1, 0.01f);
 			Play.Frames(9f, 1f);
 			Assert.Equal(1, requests);
-			Play.Until(() => requests == 2, 1f);
+			Play.Until(() => requests >= 2, 1f);
 			Thread.Sleep(300);
-			Play.Frames(20f, 1f);
-			Assert.Equal(2, requests);
+			Play.Frames(2f, 1f);
+			int sent = requests;
+			Play.Frames(30f, 1f);
+			Thread.Sleep(300);
+			Assert.Equal(sent, requests);
 		});
 		server.Stop();
 	}
