@@ -58,7 +58,7 @@ public static class Play
 	}
 
 	/// <summary>Runs frames of dt seconds until the condition holds.</summary>
-	public static void Until(Func<bool> condition, float dt = 0.1f)
+	public static void Until(Func<bool> condition, float dt = 0.05f)
 	{
 		DateTime end = DateTime.Now.AddSeconds(20);
 		while (!condition())
@@ -66,7 +66,7 @@ public static class Play
 			Assert.True(DateTime.Now < end, "timed out");
 			Assert.Empty(Engine.Exceptions);
 			Engine.Step(dt);
-			Thread.Sleep(2);
+			Thread.Sleep(10);
 		}
 		Assert.Empty(Engine.Exceptions);
 	}

@@ -224,12 +224,16 @@ namespace GameServer
 			}
 		}
 
-		// A paid order (each order id once) adds its gems; the first purchase of each welfare goods sets its flag.
+		// A paid order adds its gems once (the client may send it again); the first purchase of each
+		// welfare goods sets its flag.
 		int Pay(JsonObject paras, Player p, JsonObject result)
 		{
 			string order = (string)paras["strOrdreID"];
 			int num = (int)paras["num"], goods = (int)paras["goodsid"];
-			if (string.IsNullOrEmpty(order) || (int)paras["rmb"] <= 0 || num <= 0 || !p.Orders.Add(order)) return 3;
+			if (string.IsNullOrEmpty(order) || (int)paras["rmb"] <= 0 || num <= 0) return 3;
+			result["gem"] = p.Gems;
+			result["prizes"] = new JsonArray();
+			if (!p.Orders.Add(order)) return 2;
 			p.Gems += num;
 			JsonArray prizes = new JsonArray(new JsonObject { ["type"] = 2, ["param"] = num });
 			int flag = goods == 0 ? 8000 : goods == 1 ? 8028 : 0;
