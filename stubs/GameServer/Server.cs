@@ -45,6 +45,7 @@ namespace GameServer
 		public readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
 		public int Port { get; private set; }
 		public byte[] Patch { get; private set; }
+		readonly string patchSum;
 		readonly TcpListener listener;
 
 		public Server(int port)
@@ -59,6 +60,7 @@ namespace GameServer
 				patch.Write(bytes);
 			}
 			Patch = patch.ToArray();
+			patchSum = Convert.ToHexString(MD5.HashData(Patch));
 		}
 
 		public static void Main(string[] args)
@@ -144,7 +146,7 @@ namespace GameServer
 			{
 				result["url"] = "http://127.0.0.1:" + Port + "/patch";
 				result["size"] = Patch.Length;
-				result["sum"] = Convert.ToHexString(MD5.HashData(Patch));
+				result["sum"] = patchSum;
 			}
 			if (Version.Parse((string)paras["version"]) < Version.Parse(ClientVersion)) return 5;
 			if (cmd == 6001) return (int)paras["resource"] < ResourceVersion ? 6 : 2;
