@@ -121,7 +121,7 @@ public static class Scenes
 		}
 
 		events.m_Part_Obj = Node("PartList", events.gameObject);
-		for (int i = 0; i < 5; i++) Add<ActivitiesInfo>("Info_" + i, events.m_Part_Obj).ActivitiesID = i;
+		for (int i = 0; i < 5; i++) Add<ActivitiesInfo>("Info_" + i, events.m_Part_Obj).ActivitiesID = i + 1;
 
 		LeiJiEvent leiji = Add<LeiJiEvent>("LeiJi", events.gameObject, false);
 		leiji.backBtn = Add<UIButton>("LeiJiBack", leiji.gameObject);

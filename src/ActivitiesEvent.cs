@@ -118,7 +118,7 @@ public class ActivitiesEvent : MonoBehaviour
         Base.GetInit().m_MonthPrizeWindow.SetActive(true);
     }
 
-	void OpenWindow(int nIndex) { Open(nIndex); }
+	void OpenWindow(int nIndex) { Open(nIndex - 1); }
 
 	void GoBack()
 	{

@@ -53,8 +53,17 @@ public class ActivitiesTests
 		Play.Send("ActivitiesEvent", "Select_0");
 		Play.Frames(0.2f);
 		Play.Click("LeiJiBack");
-		Assert.True(Play.Shown("LeiJi"));
-		Assert.False(Play.Shown("GuoGuan"));
+		Assert.True(Play.Shown("PartList"));
+		Assert.False(Play.Shown("LeiJi"));
+		string[] events = { "LeiJi", "GuoGuan", "WenZhuan" };
+		for (int i = 1; i < 3; i++)
+		{
+			Play.Click("Info_" + i);
+			Assert.True(Play.Shown(events[i]));
+			Play.Send(events[i], "BackEvent");
+			Assert.True(Play.Shown("PartList"));
+			Assert.False(Play.Shown(events[i]));
+		}
 
 		Play.Send("ActivitiesEvent", "Select_5");
 		Assert.False(Play.Shown("ActivitiesWindow"));
