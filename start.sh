@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the game: the game server stand-in on 127.0.0.1, then the game on the engine's stand-in with
-# http_proxy pointed at it. Usage: ./start.sh [DATA_FOLDER]   (default: ./data)
+# http_proxy pointed at it. Usage: ./start.sh [DATA_FOLDER [CHANNEL]]   (default: ./data Platform_BaiDu)
 set -euo pipefail
 cd "$(dirname "$0")"
 port=${GAME_SERVER_PORT:-18080}

@@ -1,7 +1,9 @@
 // The host: runs the game on the engine's stand-in in real time, takes typed commands between
-// frames and prints what the screen would show. Usage: Host [DATA_FOLDER]
+// frames and prints what the screen would show. Usage: Host [DATA_FOLDER [CHANNEL]], CHANNEL an
+// E_Platform name (default Platform_BaiDu)
 //   click NAME               the OnClick message to that object, as a tap
-//   send NAME [METHOD [ARG]] what a button elsewhere would do: show the object, then the message
+//   send NAME [METHOD [ARG]] what a button in another window would do: show the object under the UI
+//                            root, then the message
 //   key NAME                 a key held for one frame (Escape)
 //   show                     the active objects with their label texts and sprite names
 //   quit
@@ -17,6 +19,7 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		Engine.DataPath = args.Length > 0 ? args[0] : System.IO.Path.Combine(Environment.CurrentDirectory, "data");
+		if (args.Length > 1) Scenes.Platform = Enum.Parse<E_Platform>(args[1]);
 		Engine.SceneBuilder = Scenes.Build;
 		Engine.LoadLevel((int)SceneSerialize.LOGIN);
 
@@ -79,8 +82,8 @@ public static class Program
 				else Console.WriteLine("no active object " + words[1]);
 				break;
 			case "send":
-				GameObject window = Engine.Objects.FirstOrDefault(g => g.name == words[1]);
-				if (!window) { Console.WriteLine("no object " + words[1]); break; }
+				GameObject window = Engine.Objects.FirstOrDefault(g => g.name == words[1] && UnderUI(g));
+				if (!window) { Console.WriteLine("no window " + words[1]); break; }
 				window.SetActive(true);
 				object arg = words.Length < 4 ? null : int.TryParse(words[3], out int n) ? n : (object)words[3];
 				if (words.Length > 2) window.SendMessage(words[2], arg, SendMessageOptions.DontRequireReceiver);
@@ -90,6 +93,16 @@ public static class Program
 				break;
 		}
 		return true;
+	}
+
+	/// <summary>Whether the object is one of the game's windows: under the UI root.</summary>
+	static bool UnderUI(GameObject go)
+	{
+		for (Transform t = go.transform.parent; t; t = t.parent)
+		{
+			if (t.gameObject.tag == "UI") return true;
+		}
+		return false;
 	}
 
 	static void Show(GameObject go, int depth)

@@ -8,6 +8,9 @@ public static class Scenes
 	static readonly List<GameObject> roots = new List<GameObject>();
 	static readonly List<System.Action> awake = new List<System.Action>();
 
+	/// <summary>The build's channel, a setting of the start: set on scene 1's ServerInfo before it wakes.</summary>
+	public static E_Platform Platform = E_Platform.Platform_BaiDu;
+
 	/// <summary>Builds scene N; each root wakes once all its fields are set, as a loaded scene does.</summary>
 	public static void Build(int level)
 	{
@@ -44,7 +47,7 @@ public static class Scenes
 	// 1: the resource update screen
 	static void BuildUpdate()
 	{
-		Root("ServerInfo").AddComponent<ServerInfo>();
+		Root("ServerInfo").AddComponent<ServerInfo>().CurPlatform = Platform;
 		Root("WebClient").AddComponent<Simple2D.WebClient>();
 		BuildDialogs();
 		DownLoadWindow window = Root("DownLoadWindow").AddComponent<DownLoadWindow>();

@@ -66,10 +66,11 @@ public class LoginTests
 		Assert.Contains(Engine.Log, l => l.StartsWith("[KTPlay] loginWithGameUser"));
 
 		// On the UC platform the sign-in's id is checked with the server first.
-		Play.Start(3, () => ServerInfo.GetInit().CurPlatform = E_Platform.Platform_UC);
+		Play.Start(3, platform: E_Platform.Platform_UC);
 		Play.Frames(0.2f);
 		Play.Click("AccountBtn");
 		Play.Until(() => Play.Shown("WorldMapWindow"));
+		Assert.StartsWith("http://login3.example/", ServerInfo.GetInit().m_strServer);
 		Assert.Equal("uc_u" + SystemInfo.deviceUniqueIdentifier.Substring(0, 12), Singleton<PlayerHelper>.InStance().mUID);
 		Assert.Contains(Engine.Log, l => l.StartsWith("[Android] com.unity3d.player.UnityPlayer.currentActivity.SetPlayerInfo("));
 	}

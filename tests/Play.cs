@@ -26,7 +26,7 @@ public static class Play
 	/// A fresh device with an empty data folder, at scene N; the objects that scene 1 keeps
 	/// (ServerInfo, WebClient) come along, as in the game.
 	/// </summary>
-	public static void Start(int level, Action beforeFirstFrame = null)
+	public static void Start(int level, Action beforeFirstFrame = null, E_Platform platform = E_Platform.Platform_BaiDu)
 	{
 		Assert.NotNull(Server);
 		Engine.Reset();
@@ -34,6 +34,7 @@ public static class Play
 		CommonData.bIsUpdate = CommonData.bLogIn = false;
 		CommonData.iPlatform = 0;
 		StatAgent.answerPaid = false;
+		Scenes.Platform = platform;
 		Engine.SceneBuilder = Scenes.Build;
 		Engine.LoadLevel(1);
 		if (level != 1) Engine.LoadLevel(level);
