@@ -48,6 +48,13 @@ public class LoginTests
 		Play.Until(() => Play.Cue() != null);
 		Assert.Equal("操作失败，错误代码：11", Play.Cue());
 
+		// A failed 7-day reply ends in a notice too.
+		Play.Click("CueGround");
+		Play.Frames(0.5f);
+		Play.Obj("StartWindow").SendMessage("OnAsk_SevenDay_Prize", null);
+		Play.Until(() => Play.Cue() != null);
+		Assert.Equal("操作失败，错误代码：11", Play.Cue());
+
 		ServerInfo.GetInit().m_strVersion = "1.0.0.0";
 		Play.Click("YouKeBtn");
 		Play.Until(() => Play.Shown("ConfirmWindow"));
@@ -73,5 +80,10 @@ public class LoginTests
 		Assert.StartsWith("http://login3.example/", ServerInfo.GetInit().m_strServer);
 		Assert.Equal("uc_u" + SystemInfo.deviceUniqueIdentifier.Substring(0, 12), Singleton<PlayerHelper>.InStance().mUID);
 		Assert.Contains(Engine.Log, l => l.StartsWith("[Android] com.unity3d.player.UnityPlayer.currentActivity.SetPlayerInfo("));
+		// Its order "1", made with no payment, is not credited.
+		Play.Frames(0.5f);
+		Assert.Null(Play.Cue());
+		Assert.Equal(100, Singleton<PlayerHelper>.InStance().GetGem());
+		Assert.Empty(Singleton<PlayerHelper>.InStance().mLadiesWealFlag);
 	}
 }

@@ -23,17 +23,17 @@ public static class Play
 	}
 
 	/// <summary>
-	/// A fresh device with an empty data folder, at scene N; the objects that scene 1 keeps
-	/// (ServerInfo, WebClient) come along, as in the game.
+	/// The game started at scene N, on a fresh device with an empty data folder unless one is given;
+	/// the objects that scene 1 keeps (ServerInfo, WebClient) come along, as in the game.
 	/// </summary>
-	public static void Start(int level, Action beforeFirstFrame = null, E_Platform platform = E_Platform.Platform_BaiDu)
+	public static void Start(int level, Action beforeFirstFrame = null, E_Platform platform = E_Platform.Platform_BaiDu, string device = null)
 	{
 		Assert.NotNull(Server);
 		Engine.Reset();
-		Engine.DataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		Engine.DataPath = device ?? Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		CommonData.bIsUpdate = CommonData.bLogIn = false;
 		CommonData.iPlatform = 0;
-		StatAgent.answerPaid = false;
+		StatAgent.answerPaid = Server.ordersPaid = false;
 		Scenes.Platform = platform;
 		Engine.SceneBuilder = Scenes.Build;
 		Engine.LoadLevel(1);

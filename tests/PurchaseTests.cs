@@ -14,7 +14,7 @@ public class PurchaseTests
 		Play.Frames(0.2f);
 		Assert.Equal("100", Play.Text("Reward_10"));
 		Assert.Equal("10元", Play.Text("Price_10"));
-		StatAgent.answerPaid = paid;
+		StatAgent.answerPaid = Play.Server.ordersPaid = paid;
 		Play.Click("Gem_10");
 		Assert.Equal("你确定要消费10元获得200宝石吗?", Play.Cue());
 		Play.Click("CueOK");
@@ -39,6 +39,13 @@ public class PurchaseTests
 		Assert.Equal(300, Singleton<PlayerHelper>.InStance().GetGem());
 		Assert.Equal("10", Play.Text("Reward_10"));
 		Assert.Equal("110", Play.Text("Total_10"));
+		Assert.Contains(10601, Singleton<AttrireDepotHelper>.InStance().m_Clothes);
+
+		// The next start on this device lists the first purchase's dress among the clothes.
+		Play.Start(3, device: Engine.DataPath);
+		Play.Frames(0.2f);
+		Play.Click("AccountBtn");
+		Play.Until(() => Play.Shown("WorldMapWindow"));
 		Assert.Contains(10601, Singleton<AttrireDepotHelper>.InStance().m_Clothes);
 	}
 

@@ -3,6 +3,8 @@
 // of {err, msgid, sig, result}) from a little state kept per player, serves the resource patch made
 // from bundles/, and answers the UC sign-in check. Requests come through the http_proxy setting, so
 // the request line may hold an absolute address; it is read off the socket, not matched by host.
+// As the payment platform would, it credits no order unless a test's own call set it to take orders
+// as paid.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +16,8 @@ using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
 using System.Threading.Tasks;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
 
 namespace GameServer
 {
@@ -47,6 +51,8 @@ namespace GameServer
 		public byte[] Patch { get; private set; }
 		readonly string patchSum;
 		readonly TcpListener listener;
+		/// <summary>Set only by a test's own call: the payment platform has a payment for each order.</summary>
+		internal bool ordersPaid = false;
 
 		public Server(int port)
 		{
@@ -131,6 +137,7 @@ namespace GameServer
 			JsonObject result = new JsonObject();
 			int err;
 			int cmd = (int)packet["cmd"];
+			if (cmd == 6902) result["sign"] = 0; // a failed 7-day reply carries sign too
 			if (cmd == 6002) uid = (string)paras["uid"];
 			Players.TryGetValue(uid ?? string.Empty, out Player player);
 			if (cmd == 6001 || cmd == 6002) err = Enter(cmd, paras, uid, ref player, result);
@@ -227,12 +234,13 @@ namespace GameServer
 		}
 
 		// A paid order adds its gems once (the client may send it again); the first purchase of each
-		// welfare goods sets its flag.
+		// welfare goods sets its flag and gives its dress.
 		int Pay(JsonObject paras, Player p, JsonObject result)
 		{
 			string order = (string)paras["strOrdreID"];
 			int num = (int)paras["num"], goods = (int)paras["goodsid"];
 			if (string.IsNullOrEmpty(order) || (int)paras["rmb"] <= 0 || num <= 0) return 3;
+			if (!ordersPaid) return 41; // no payment was made for this order
 			result["gem"] = p.Gems;
 			result["prizes"] = new JsonArray();
 			if (!p.Orders.Add(order)) return 2;
@@ -242,6 +250,7 @@ namespace GameServer
 			if (flag != 0 && !p.Flags.Contains(flag))
 			{
 				p.Flags.Add(flag);
+				p.Clothes.Add(10601);
 				prizes.Add(new JsonObject { ["type"] = 8, ["param"] = 10601 });
 			}
 			result["gem"] = p.Gems;
