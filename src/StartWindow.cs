@@ -377,7 +377,7 @@ public class StartWindow : MonoBehaviour {
 				// and 2 as claimed.
 				for (int i = 1; i <= 31; i++)
 				{
-					int multiple = (int)Math.Pow(2, i);
+					int multiple = 1 << i;
 					if((nFlag & multiple) == 0)
 					{
 						flags.Add(0);

@@ -6,14 +6,14 @@ public class LoginTests
 	[Fact]
 	public void GuestLoginReachesTheWorldMapWithThePlayersData()
 	{
-		Play.GuestLogin(p => { p.Gold = 1234; p.Gems = 56; p.Sign = 9; p.MonthFlag = 6; });
+		Play.GuestLogin(p => { p.Gold = 1234; p.Gems = 56; p.Sign = 9; p.MonthFlag = 0b1010; });
 		PlayerHelper player = Singleton<PlayerHelper>.InStance();
 		Assert.Equal(SystemInfo.deviceUniqueIdentifier, player.mUID);
 		Assert.Equal(1234, player.GetMoney());
 		Assert.Equal(56, player.GetGem());
 		Assert.Equal(6, GameData.m_nSevenDaySign);
 		Assert.Equal(7, GameData.m_SevenDayPrize.Count);
-		Assert.Equal(new[] { 1, 1, 0 }, GameData.m_MonthPrize.GetRange(0, 3).ConvertAll(m => m.nFlag));
+		Assert.Equal(new[] { 1, 3 }, GameData.m_MonthPrize.FindAll(m => m.nFlag == 1).ConvertAll(m => m.ctx.days));
 		Assert.Equal(2, GameData.m_nCurPoint);
 		Assert.Equal(1, player.nMap);
 		Assert.Equal(10001, player.mAvtData.nHair_ID);

@@ -41,6 +41,9 @@ public class ShopTests
 
 		Play.Send("StreetDetail", "Reset", 99);
 		Assert.Equal("白色棉布", Play.Text("GoodsName_0"));
+		Play.Send("StreetDetail", "Reset", 2);
+		Assert.Equal("缎面丝带", Play.Text("GoodsName_3"));
+		Assert.Equal("当前拥有：0个", Play.Text("GoodsNum_3"));
 
 		Play.Obj("Goods_3").SendMessage("SetMaterialID", 999);
 		Assert.Equal("", Play.Sprite("GoodsIcon_3"));

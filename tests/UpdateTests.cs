@@ -26,6 +26,7 @@ public class UpdateTests
 		window.StartCoroutine(window.StartUpdate(0, "http://127.0.0.1:" + Play.Server.Port + "/patch", "00000000000000000000000000000000"));
 		Play.Until(() => Play.Cue() != null);
 		Assert.Equal("错误代码：" + (int)Foundation.EErrorCode.ECODE_MD5_MISMATCH + ",是否重试?", Play.Cue());
+		Assert.Equal("正在更新资源......99% (10/10)", Play.Text("Update") + Play.Text("JinDu"));
 		Assert.Equal(0, PlayerPrefs.GetInt("ResVersion"));
 		Assert.False(File.Exists(Path.Combine(Engine.DataPath, "npc_girl.unity3d")));
 

@@ -50,7 +50,7 @@ public class PatchFileFormat
 	public List<KeyValuePair<string, byte[]>> files = new List<KeyValuePair<string, byte[]>>();
 }
 
-/// <summary>Downloads the patch; its progress goes to the monitor in tenths (0 to 1000).</summary>
+/// <summary>Downloads the patch; its progress goes to the monitor as 0 to 999 (param / 100 the tenth, param % 100 the percent).</summary>
 public class PatchFileDownloader
 {
 	public byte[] mData;
@@ -67,7 +67,7 @@ public class PatchFileDownloader
 			yield break;
 		}
 		mData = www.bytes;
-		monitor.NotifyStatus(EComponentType.ECOMPONENT_TYPE_DOWNLOADER, ECode.ECODE_NONE, 1000);
+		monitor.NotifyStatus(EComponentType.ECOMPONENT_TYPE_DOWNLOADER, ECode.ECODE_NONE, 999);
 	}
 }
 
