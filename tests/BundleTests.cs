@@ -76,14 +76,19 @@ public class BundleTests
 	{
 		Play.Start(3);
 		GameObject db = new GameObject("Database");
-		InvBaseItem hat = new InvBaseItem { id = 1, slot = InvBaseItem.Slot.Head };
+		InvBaseItem hat = new InvBaseItem { id = 1, name = "草帽", slot = InvBaseItem.Slot.Head, attachment = new GameObject("HatModel") };
 		db.AddComponent<InvDatabase>().items.AddRange(new[] { hat, new InvBaseItem { id = 2, slot = InvBaseItem.Slot.Head } });
 
 		GameObject girl = new GameObject("Girl");
 		girl.AddComponent<EquipItems>().itemIDs = new[] { 1, 99 };
+		InvAttachmentPoint head = new GameObject("Head").AddComponent<InvAttachmentPoint>(), hand = new GameObject("Hand").AddComponent<InvAttachmentPoint>();
+		head.slot = InvBaseItem.Slot.Head;
+		hand.slot = InvBaseItem.Slot.Hands;
+		head.transform.parent = hand.transform.parent = girl.transform;
 		Play.Frames(0.1f);
 		InvEquipment equipment = girl.GetComponent<InvEquipment>();
 		Assert.Same(hat, equipment.GetItem(InvBaseItem.Slot.Head).baseItem);
+		Assert.Same(head.transform, Assert.Single(Engine.Objects, g => g.name == "HatModel(Clone)").transform.parent);
 		Assert.Contains("Warning: Can't resolve the item ID of 99", Engine.Log);
 		Assert.Null(girl.GetComponent<EquipItems>());
 
@@ -99,10 +104,14 @@ public class BundleTests
 		slot.gameObject.SendMessage("OnClick");
 		Assert.Same(held, UIItemSlot.draggedItem);
 		slot.equipment = equipment;
+		slot.label = new GameObject("SlotLabel").AddComponent<UILabel>();
 		InvGameItem worn = equipment.GetItem(InvBaseItem.Slot.Head);
 		slot.gameObject.SendMessage("OnClick");
 		Assert.Same(held, equipment.GetItem(InvBaseItem.Slot.Head));
 		Assert.Same(worn, UIItemSlot.draggedItem);
+		Play.Frames(0.1f);
+		Assert.Equal("草帽", slot.label.text);
+		Assert.Same(head.transform, GameObject.Find("HatModel(Clone)").transform.parent);
 
 		UIStorageSlot place = new GameObject("Place").AddComponent<UIStorageSlot>();
 		place.slot = 2;
@@ -112,6 +121,13 @@ public class BundleTests
 		place.gameObject.SendMessage("OnClick");
 		Assert.Same(worn, place.storage.GetItem(2));
 		Assert.Null(UIItemSlot.draggedItem);
+
+		// Taking the item out through the slot empties the label and the attachment point.
+		slot.gameObject.SendMessage("OnClick");
+		Play.Frames(0.1f);
+		Assert.Same(held, UIItemSlot.draggedItem);
+		Assert.Equal("", slot.label.text);
+		Assert.Null(GameObject.Find("HatModel(Clone)"));
 
 		InvAttachmentPoint point = new GameObject("Hand").AddComponent<InvAttachmentPoint>();
 		GameObject sword = new GameObject("Sword");

@@ -33,7 +33,10 @@ public class InvBaseItem
 	public enum Slot { None, Head, Body, Hands, Legs, Feet, Trinket }
 
 	public int id;
+	public string name = string.Empty;
 	public Slot slot;
+	/// <summary>The prefab put on the character's attachment point for the slot.</summary>
+	public GameObject attachment;
 	public int minItemLevel = 1;
 	public int maxItemLevel = 50;
 }
@@ -75,11 +78,13 @@ public class InvEquipment : MonoBehaviour
 
 	public InvGameItem GetItem(InvBaseItem.Slot slot) { return items.TryGetValue(slot, out InvGameItem item) ? item : null; }
 
-	/// <summary>Puts the item in the slot and hands back what was there.</summary>
+	/// <summary>Puts the item in the slot, and its prefab on the slot's attachment points; hands back what was there.</summary>
 	public InvGameItem Replace(InvBaseItem.Slot slot, InvGameItem item)
 	{
 		InvGameItem previous = GetItem(slot);
 		items[slot] = item;
+		foreach (InvAttachmentPoint point in GetComponentsInChildren<InvAttachmentPoint>())
+			if (point.slot == slot) point.Attach(item != null ? item.baseItem.attachment : null);
 		return previous;
 	}
 
@@ -107,9 +112,17 @@ public class UIItemStorage : MonoBehaviour
 public abstract class UIItemSlot : MonoBehaviour
 {
 	public static InvGameItem draggedItem;
+	/// <summary>Shows the observed item's name.</summary>
+	public UILabel label;
 
 	protected abstract InvGameItem observedItem { get; }
 	protected abstract InvGameItem Replace(InvGameItem item);
 
 	void OnClick() { draggedItem = Replace(draggedItem); }
+
+	void Update()
+	{
+		InvGameItem item = observedItem;
+		if (label != null) label.text = item != null ? item.baseItem.name : string.Empty;
+	}
 }
