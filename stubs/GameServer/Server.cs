@@ -241,17 +241,18 @@ namespace GameServer
 			int num = (int)paras["num"], goods = (int)paras["goodsid"];
 			if (string.IsNullOrEmpty(order) || (int)paras["rmb"] <= 0 || num <= 0) return 3;
 			if (!ordersPaid) return 41; // no payment was made for this order
-			result["gem"] = p.Gems;
-			result["prizes"] = new JsonArray();
-			if (!p.Orders.Add(order)) return 2;
-			p.Gems += num;
-			JsonArray prizes = new JsonArray(new JsonObject { ["type"] = 2, ["param"] = num });
-			int flag = goods == 0 ? 8000 : goods == 1 ? 8028 : 0;
-			if (flag != 0 && !p.Flags.Contains(flag))
+			JsonArray prizes = new JsonArray();
+			if (p.Orders.Add(order))
 			{
-				p.Flags.Add(flag);
-				p.Clothes.Add(10601);
-				prizes.Add(new JsonObject { ["type"] = 8, ["param"] = 10601 });
+				p.Gems += num;
+				prizes.Add(new JsonObject { ["type"] = 2, ["param"] = num });
+				int flag = goods == 0 ? 8000 : goods == 1 ? 8028 : 0;
+				if (flag != 0 && !p.Flags.Contains(flag))
+				{
+					p.Flags.Add(flag);
+					p.Clothes.Add(10601);
+					prizes.Add(new JsonObject { ["type"] = 8, ["param"] = 10601 });
+				}
 			}
 			result["gem"] = p.Gems;
 			result["prizes"] = prizes;
