@@ -49,6 +49,11 @@ public class DownloadManager : MonoBehaviour {
 		WWW www1 = new WWW(strPath);
 		yield return www1;
 		
+		if (www1.error != null)
+		{
+			Debug.Log(www1.error);
+			yield break;
+		}
 		GameObject obj = www1.assetBundle.mainAsset as GameObject;
 		
 		UIAtlas ua = obj.GetComponent(typeof(UIAtlas)) as UIAtlas;
@@ -79,7 +84,12 @@ public class DownloadManager : MonoBehaviour {
 			WWW www1 = new WWW(strPath);
 			yield return www1;
 			
-			if (www1.error == null)
+			// A request for the same name that finished first has filled the cache meanwhile.
+			if (AssetBundleList.ContainsKey(strName))
+			{
+				ac(AssetBundleList[strName]);
+			}
+			else if (www1.error == null)
 			{
 				GameObject obj = www1.assetBundle.mainAsset as GameObject;
 			
@@ -115,6 +125,11 @@ public class DownloadManager : MonoBehaviour {
 		
 		WWW www1 = new WWW(strPath);
 		yield return www1;
+		if (www1.error != null)
+		{
+			Debug.Log(www1.error);
+			yield break;
+		}
 		GameObject obj = www1.assetBundle.mainAsset as GameObject;
 		OffsetFile of = obj.GetComponent<OffsetFile>();
 		

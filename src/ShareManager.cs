@@ -145,6 +145,11 @@ public class ShareManager : MonoBehaviour
 		WWW www = new WWW(url, data);
 		//反回一个IEnumerator接口成员指向当前枚举 yield return 将一个返回值提供给枚举器对象
 		yield return www;
+		if (www.error != null)
+		{
+			Debug.Log(www.error);
+			yield break;
+		}
 		//调用系统委托cc,返回json Object对象,用来读出UID的值
 		cc(www.text);
 	}

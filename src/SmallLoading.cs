@@ -13,6 +13,7 @@ public class SmallLoading : MonoBehaviour
 	public GameObject FullLoadingObj;		// 全局loading
 
 	private static SmallLoading pInit = null;
+	private System.Collections.IEnumerator mLoadingRun = null;	// 正在计时的协同
 	void Awake()
 	{
 		pInit = this; 
@@ -35,8 +36,11 @@ public class SmallLoading : MonoBehaviour
 			NetLoadingObj.SetActive(true);
 		}
 		
-		// A liveTime of 0 keeps the overlay open until Close is called.
-		StartCoroutine(LoadingRun(liveTime, isClear));
+		// A liveTime of 0 keeps the overlay open until Close is called; a newer Open replaces the
+		// running timer, so an older one cannot close this overlay.
+		if (mLoadingRun != null) StopCoroutine(mLoadingRun);
+		mLoadingRun = LoadingRun(liveTime, isClear);
+		StartCoroutine(mLoadingRun);
 	}
 
 	// 关闭
@@ -44,9 +48,7 @@ public class SmallLoading : MonoBehaviour
 	{
 		NetLoadingObj.SetActive(false);
 		FullLoadingObj.SetActive(false);
-		// The string overload only stops coroutines started by name, so a LoadingRun started by
-		// Open may still run and call Close after its wait.
-		StopCoroutine("LoadingRun");
+		if (mLoadingRun != null) StopCoroutine(mLoadingRun);
 	}
 
 	// 加载运行协同

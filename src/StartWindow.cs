@@ -75,7 +75,7 @@ public class StartWindow : MonoBehaviour {
 	}
 
 	void Update () {
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			GameObject ui = GameObject.FindWithTag("UI");
 			ui.GetComponent<Base>().m_ExitGameWindow.SetActive(true);

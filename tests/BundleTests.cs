@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -46,6 +47,10 @@ public class BundleTests
 		Assert.Same(girls[0], girls[1]);
 
 		loader.LoadGameObject("missing", girls.Add);
+		loader.LoadAtlas("missing", a => girls.Add(null));
+		loader.LoadTextAsset("missing", t => girls.Add(null));
+		// Each load of a missing file logs its error and calls nobody back.
+		Play.Until(() => Engine.Log.Count(l => l.Contains("missing.unity3d")) == 3);
 		Play.Frames(1f);
 		Assert.Equal(2, girls.Count);
 		System.IO.File.Copy(System.IO.Path.Combine(Engine.DataPath, "npc_girl.unity3d"), System.IO.Path.Combine(Engine.DataPath, "missing.unity3d"));

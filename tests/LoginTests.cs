@@ -72,9 +72,17 @@ public class LoginTests
 		Assert.Equal("u" + SystemInfo.deviceUniqueIdentifier.Substring(0, 12), Singleton<PlayerHelper>.InStance().mUID);
 		Assert.Contains(Engine.Log, l => l.StartsWith("[KTPlay] loginWithGameUser"));
 
-		// On the UC platform the sign-in's id is checked with the server first.
+		// On the UC platform the sign-in's id is checked with the server first; a check that fails
+		// leaves the login screen for another try.
 		Play.Start(3, platform: E_Platform.Platform_UC);
 		Play.Frames(0.2f);
+		Play.WithProxy(Play.ClosedPort(), () =>
+		{
+			Play.Click("AccountBtn");
+			Play.Until(() => Engine.Log.Contains("Connection refused"));
+		});
+		Play.Frames(0.5f);
+		Assert.True(Play.Shown("StartWindow"));
 		Play.Click("AccountBtn");
 		Play.Until(() => Play.Shown("WorldMapWindow"));
 		Assert.StartsWith("http://login3.example/", ServerInfo.GetInit().m_strServer);

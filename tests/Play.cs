@@ -41,6 +41,16 @@ public static class Play
 		beforeFirstFrame?.Invoke();
 	}
 
+	/// <summary>A port on 127.0.0.1 where nothing listens.</summary>
+	public static int ClosedPort()
+	{
+		System.Net.Sockets.TcpListener closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		closed.Start();
+		int port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+		closed.Stop();
+		return port;
+	}
+
 	/// <summary>Runs the action with the client's requests sent to another port.</summary>
 	public static void WithProxy(int port, Action action)
 	{

@@ -39,11 +39,7 @@ public class ServerTests
 	{
 		Play.Start(3);
 		Play.Frames(0.2f);
-		TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
-		closed.Start();
-		int port = ((IPEndPoint)closed.LocalEndpoint).Port;
-		closed.Stop();
-		Play.WithProxy(port, () =>
+		Play.WithProxy(Play.ClosedPort(), () =>
 		{
 			bool answered = false;
 			Singleton<UnityHttpHelper>.InStance().PostLit(new CSAskAnnouncement(), 15000, resp => answered = true);

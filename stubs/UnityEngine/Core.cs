@@ -114,11 +114,11 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>
-		/// As in the engine, this stops only coroutines that were started by name; the scripts start
-		/// none that way, so it stops none.
-		/// </summary>
-		public void StopCoroutine(string methodName) { }
+		/// <summary>Stops the coroutine that StartCoroutine was given this enumerator for.</summary>
+		public void StopCoroutine(IEnumerator routine)
+		{
+			foreach (Coroutine c in Engine.routines) if (c.owner == this && c.stack.Last() == routine) c.done = true;
+		}
 
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
 

@@ -161,7 +161,8 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static bool GetKey(KeyCode key) { return Engine.Keys.Contains(key); }
+		/// <summary>A key that the host presses is down for one frame, so each press is seen once.</summary>
+		public static bool GetKeyDown(KeyCode key) { return Engine.Keys.Contains(key); }
 	}
 
 	public class TextAsset : Object
@@ -193,7 +194,7 @@ namespace UnityEngine
 		public string error { get; private set; }
 		public byte[] bytes { get { return mBytes; } }
 		public string text { get { return System.Text.Encoding.UTF8.GetString(mBytes); } }
-		public AssetBundle assetBundle { get { return mBundle ?? (mBundle = AssetBundle.Read(text)); } }
+		public AssetBundle assetBundle { get { return error != null ? null : mBundle ?? (mBundle = AssetBundle.Read(text)); } }
 
 		async Task Fetch(string url, byte[] postData)
 		{
