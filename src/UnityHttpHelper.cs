@@ -98,8 +98,8 @@ public class UnityHttpHelper : Singleton<UnityHttpHelper>
 		request["sig"] =  mSig;
 		request["msgid"] = mMsgid;
 		// Integer division gives the group code, e.g. op 6903 gives ope 6900 and cmd 6903.
-		request["ope"] =  (int)(ctx.op/100)*100;
-		request["cmd"] =  (int)ctx.op;
+		request["ope"] =  ctx.op/100*100;
+		request["cmd"] =  ctx.op;
 		string strJson=JsonMapper.ToJson(ctx);
 		// Round-trips ctx through a JSON string to store it as a JsonData tree, so "paras" also
 		// holds the already remapped op.
@@ -113,310 +113,310 @@ public class UnityHttpHelper : Singleton<UnityHttpHelper>
 		// Maps client action codes to server codes. Cases with only break, and unknown codes after
 		// the log, are sent unchanged.
 		switch(ctx.op){
-			case 1888:
+			case (int)OpCode.OP_LOGIN_ASKGAMEVERSION:
 				ctx.op = 6001;
 				break;
-			case 2000:
+			case (int)OpCode.OP_LOGIN_ASK:
 				ctx.op = 6002;
 				break;
-			case 2002:
+			case (int)OpCode.OP_LOGIN_ASKCREATELADY:
 				ctx.op = 6003;
 				break;
-			case 2004:
+			case (int)OpCode.OP_LOGIN_ASKLADIESINFO:
 				ctx.op = 6004;
 				break;
 			
-			case 2100:
+			case (int)OpCode.OP_DAILYATTEND_ASKINFO:
 				ctx.op = 6902;
 				break;
-			case 2102:
+			case (int)OpCode.OP_DAILYATTEND_ASKSIGN:
 				ctx.op = 6903;
 				break;
 			
-			case 2400:
+			case (int)OpCode.OP_INVITECODE_ASK:
 				ctx.op = 8603;
 				break;
-			case 2402:
+			case (int)OpCode.OP_INVITECODE_ASKUSE:
 				ctx.op = 8604;
 				break;
 				
-			case 2200:
+			case (int)OpCode.OP_TIDINGCENTER_ASK:
 				ctx.op = 6801;
 				break;
-			case 2300:
+			case (int)OpCode.OP_PRIZECENTER_ASK:
 				ctx.op = 6802;
 				break;
-			case 2302:
+			case (int)OpCode.OP_PRIZECENTER_ASKGET:
 				ctx.op = 6803;
 				break;
-			case 2502:
+			case (int)OpCode.OP_MISSION_COMMIT:
 				ctx.op = 6402;
 				break;
-			case 2500:
+			case (int)OpCode.OP_MISSION_ASKRANKING:
 				ctx.op = 6403;
 				break;
-			case 2504:
+			case (int)OpCode.OP_MISSION_ASKINITIALIZE:
 				ctx.op = 6401;
 				break;
-			case 2506:
+			case (int)OpCode.OP_MISSION_ASKBUYTIP:
 				ctx.op = 6410;
 				break;
 				
-			case 2601:
+			case (int)OpCode.OP_ONLIENSHOP_ASKRANDOM:
 				ctx.op = 6501;
 				break;
-			case 2600:
+			case (int)OpCode.OP_ONLINESHOP_ASKOTHERLADYINFO:
 				ctx.op = 6502;
 				break;
-			case 2603:
+			case (int)OpCode.OP_ONLINESHOP_MODIFY_ASKFLOOR:
 				ctx.op = 6507;
 				break;
-			case 2605:
+			case (int)OpCode.OP_ONLINESHOP_MODIFY_ASKCARPET:
 				ctx.op = 6508;
 				break;
-			case 2607:
+			case (int)OpCode.OP_ONLINESHOP_ASK_ONITEM:
 				ctx.op = 6509;
 				break;
-			case 2609:
+			case (int)OpCode.OP_ONLINESHOP_ASK_OFFITEM:
 				ctx.op = 6510;
 				break;
-			case 2611:
+			case (int)OpCode.OP_ONLINESHOP_ASK_BUYITEM:
 				ctx.op = 6511;
 				break;
-			case 2613:
+			case (int)OpCode.OP_ONLINESHOP_ASK_WHOISINFO:
 				ctx.op = 6504;
 				break;
-			case 2615:
+			case (int)OpCode.OP_OFFLINESHOP_ASK_WHOISINFO:
 				ctx.op = 6503;
 				break;
-			case 2617:
+			case (int)OpCode.OP_OFFLINESHOP_ASK_SALEITEM:
 				ctx.op = 6505;
 				break;
-			case 2619:
+			case (int)OpCode.OP_OFFLINESHOP_ASK_PRIZE:
 				ctx.op = 6506;
 				break;
 				
-			case 2702:
+			case (int)OpCode.OP_BEAUTYTEST_ASK_ALADY:
 				break;
-			case 2704:
+			case (int)OpCode.OP_BEAUTYTEST_ASK_EVA:
 				break;
-			case 2700:
+			case (int)OpCode.OP_BEAUTYTEST_ASK_JOIN:
 				break;
-			case 2706:
+			case (int)OpCode.OP_BEAUTYTEST_ASK_LASTRANKING:
 				break;
-			case 2708:
+			case (int)OpCode.OP_BEAUTYTEST_ASK_TODAYRANKING:
 				break;
-			case 2710:
+			case (int)OpCode.OP_BEAUTYTEST_ASK_RATERPRIZE:
 				break;
-			case 2712:
+			case (int)OpCode.OP_BEAUTYTEST_ASK_THEME:
 				break;
 			
-			case 2800:
+			case (int)OpCode.OP_DAILYEXCHANGE_ASK_THEME:
 				ctx.op = 6907;
 				break;
-			case 2802:
+			case (int)OpCode.OP_DAILYEXCHANGE_ASK_CHANGE:
 				ctx.op = 6908;
 				break;
 			
-			case 2900:
+			case (int)OpCode.OP_CHALLENGE_ASK_AVTINFO:
 				ctx.op = 7201;
 				break;
-			case 2902:
+			case (int)OpCode.OP_CHALLENGE_ASK_COMMITAVT:
 				ctx.op = 7202;
 				break;
-			case 2904:
+			case (int)OpCode.OP_CHALLENGE_ASK_SB:
 				ctx.op = 7203;
 				break;
 			
-			case 3000:
+			case (int)OpCode.OP_COMPETITION_ASK_THEME:
 				break;
-			case 3002:
+			case (int)OpCode.OP_COMPETITION_ASK_COMMITSCORE:
 				break;
-			case 3004:
-				break;
-			
-			case 3100:
-				break;
-			case 3102:
-				break;
-			case 3104:
+			case (int)OpCode.OP_COMPETITION_ASK_RANKING:
 				break;
 			
-			case 3200:
+			case (int)OpCode.OP_FLASHING_ASK_JOIN:
+				break;
+			case (int)OpCode.OP_FLASHING_ASK_RANKING:
+				break;
+			case (int)OpCode.OP_FLASHING_ASK_LASTRANKING:
+				break;
+			
+			case (int)OpCode.OP_STORE_ASK_CONTENT:
 				ctx.op = 8001;
 				break;
-			case 3202:
+			case (int)OpCode.OP_STORE_ASK_BUYGOODS:
 				ctx.op = 8002;
 				break;
 				
-			case 3300:
+			case (int)OpCode.OP_HEARTARENA_ASK_JOINMATCH:
 				ctx.op = 6301;
 				break;
-			case 3304:
+			case (int)OpCode.OP_HEARTARENA_ASK_NEWPRIZE:
 				ctx.op = 6302;
 				break;
-			case 3306:
+			case (int)OpCode.OP_HEARTARENA_ASK_SEARCHMATCH:
 				ctx.op = 6303;
 				break;
-			case 3308:
+			case (int)OpCode.OP_HEARTARENA_ASK_COMMITSCORE:
 				ctx.op = 6304;
 				break;
-			case 3310:
+			case (int)OpCode.OP_HEARTARENA_ASK_MATCHRESULT:
 				ctx.op = 6305;
 				break;
-			case 3312:
+			case (int)OpCode.OP_HEARTARENA_ASK_RANKING:
 				ctx.op = 6306;
 				break;
-			case 3314:
+			case (int)OpCode.OP_HEARTARENA_ASK_GETPRIZE:
 				ctx.op = 6307;
 				break;
-			case 3316:
+			case (int)OpCode.OP_HEARTARENA_ASK_AGAIN:
 				ctx.op = 6308;
 				break;
 				
-			case 3400:
+			case (int)OpCode.OP_ANNOUNCEMENT_ASK:
 				ctx.op = 6901;
 				break;
-			case 3500:
+			case (int)OpCode.OP_MONTHLY_ASK_CONTENT:
 				ctx.op = 6904;
 				break;
-			case 3502:
+			case (int)OpCode.OP_MONTHLY_ASK_ATTEND:
 				ctx.op = 6905;
 				break;
-			case 3504:
+			case (int)OpCode.OP_MONTHLY_ASK_REATTEND:
 				ctx.op = 6906;
 				break;
-			case 3600:
+			case (int)OpCode.OP_ACTIVITIES_ASK_STATUS:
 				break;
 				
-			case 3700:
+			case (int)OpCode.OP_DWARFTREASURE_ASK_CONTENT:
 				ctx.op = 6909;
 				break;
-			case 3702:
+			case (int)OpCode.OP_DWARFTREASURE_ASK_EXCHANGE:
 				ctx.op = 6910;
 				break;
-			case 3800:
+			case (int)OpCode.OP_ACHIEVE_ASK_INITIALIZE:
 				ctx.op = 6703;
 				break;
-			case 3802:
+			case (int)OpCode.OP_ACHIEVE_ASK_GETPRIZE:
 				ctx.op = 6704;
 				break;
-			case 3804:
+			case (int)OpCode.OP_SUITHORNOR_ASK_INITIALIZE:
 				ctx.op = 6701;
 				break;
-			case 3806:
+			case (int)OpCode.OP_SUITHORNOR_ASK_GETPRIZE:
 				ctx.op = 6702;
 				break;
 				
-			case 3900:
+			case (int)OpCode.OP_CLOTHDEPOT_ASK_INITIALIZE:
 				ctx.op = 6203;
 				break;
-			case 3904:
+			case (int)OpCode.OP_CLOTHDEPOT_ASK_GETSALEPRIZE:
 				ctx.op = 6204;
 				break;
-			case 3902:
+			case (int)OpCode.OP_CLOTHDEPOT_ASK_BUYCLOTH:
 				ctx.op = 6205;
 				break;
-			case 4000:
+			case (int)OpCode.OP_MATERIALDEPOT_ASK_INITIALIZE:
 				ctx.op = 6202;
 				break;
 				
-			case 4100:
+			case (int)OpCode.OP_MAGICROOM_ASK_INITIALIZE:
 				ctx.op = 7101;
 				break;
-			case 4102:
+			case (int)OpCode.OP_MAGICROOM_ASK_EXEMI:
 				ctx.op = 7102;
 				break;
-			case 4104:
+			case (int)OpCode.OP_MAGICROOM_ASK_EXEMENG:
 				ctx.op = 7103;
 				break;
-			case 4106:
+			case (int)OpCode.OP_MAGICROOM_ASK_EXEHUAN:
 				ctx.op = 7104;
 				break;
 				
-			case 4204:
+			case (int)OpCode.OP_SHOPMISSION_DAILY_ASKINIT:
 				ctx.op = 6405;
 				break;
-			case 4206:
+			case (int)OpCode.OP_SHOPMISSION_DAILY_ASKPRIZE:
 				ctx.op = 6406;
 				break;
-			case 4200:
+			case (int)OpCode.OP_SHOPMISSION_ORDER_ASKINIT:
 				ctx.op = 6407;
 				break;
-			case 4202:
+			case (int)OpCode.OP_SHOPMISSION_ORDER_ASKFINISH:
 				ctx.op = 6408;
 				break;
 				
-			case 4300:
+			case (int)OpCode.OP_BSTREET_ASK_INFO:
 				ctx.op = 6601;
 				break;
-			case 4302:
+			case (int)OpCode.OP_BSTREET_ASK_SHOPPING:
 				ctx.op = 6602;
 				break;
 				
-			case 4400:
+			case (int)OpCode.OP_CLOTH_ASKMAKE:
 				ctx.op = 6201;
 				break;
 				
-			case 4500:
+			case (int)OpCode.OP_MISSION_SEVA_ASKLOTTO:
 				ctx.op = 6404;
 				break;
-			case 4502:
+			case (int)OpCode.OP_MISSION_SEVA_ASKLOTTOBATCH:
 				ctx.op = 6409;
 				break;
 				
-			case 4600:
+			case (int)OpCode.OP_BEAUTYSALON_ASK_CHANGEAVT:
 				ctx.op = 6101;
 				break;
 				
-			case 4700:
+			case (int)OpCode.OP_LADIESINFO_ASK_COMMITPOWERRECOVER:
 				ctx.op = 6005;
 				break;
 				
-			case 4800:
+			case (int)OpCode.OP_INVEST_ASK_CONTENT:
 				ctx.op = 8601;
 				break;
-			case 4802:
+			case (int)OpCode.OP_INVEST_ASK_INVEST:
 				ctx.op = 8602;
 				break;
 				
-			case 4900:
+			case (int)OpCode.OP_MISSIONGIFT_ASK_CONTENT:
 				ctx.op = 8605;
 				break;
-			case 4902:
+			case (int)OpCode.OP_MISSIONGIFT_ASK_GETPRIZE:
 				ctx.op = 8606;
 				break;
 				
-			case 5000:
+			case (int)OpCode.OP_ENLIVEN_ASK_CONTENT:
 				ctx.op = 7001;
 				break;
-			case 5004:
+			case (int)OpCode.OP_ENLIVEN_ASK_PRIZE:
 				ctx.op = 7003;
 				break;
 
-			case 5100:
+			case (int)OpCode.OP_PURCHASE_ASKFORPOWER:
 				ctx.op = 8801;
 				break;
-			case 5102:
+			case (int)OpCode.OP_PURCHASE_ASKFORGEM:
 				ctx.op = 8802;
 				break;
-			case 5104:
+			case (int)OpCode.OP_PURCHASE_ASKFORGOLD:
 				ctx.op = 8803;
 				break;
 				
-			case 5200:
+			case (int)OpCode.OP_PLATFORM_ASKSHARE:
 				ctx.op = 6911;
 				break;
-			case 2508:
+			case (int)OpCode.OP_MISSION_ASKOutpostPrize:
 				ctx.op = 6411;
 				break;
-			case 5202:
+			case (int)OpCode.OP_DCODE_ASKUSE:
 				ctx.op = 8607;
 				break;
-			case 8888:
+			case (int)OpCode.OP_PAYRMB_ASKPAY:
 				ctx.op = 8804;
 				break;
-			case 2006:
+			case (int)OpCode.OP_LOGIN_ASKBINDACCOUNT:
 				ctx.op = 6006;
 				break;
 			default:
