@@ -107,7 +107,7 @@ public class DownLoadWindow : MonoBehaviour
 			{
 				// Any other result is treated as up to date and scene 2 is loaded.
 				CommonData.bIsUpdate = true;
-				Application.LoadLevel(2);
+				Application.LoadLevel((int)SceneSerialize.LOADING);
 			}
 		});
 		
@@ -145,7 +145,7 @@ public class DownLoadWindow : MonoBehaviour
 	//重新加载
 	void OK_Event()
 	{
-		Application.LoadLevel(1);
+		Application.LoadLevel((int)SceneSerialize.LOGIN);
 	}
 	
 	//退出游戏

@@ -63,7 +63,7 @@ public class LevelLoading : MonoBehaviour
 	{
 		// Waits one frame so this loading screen is drawn before scene 3 starts loading.
 		yield return new WaitForEndOfFrame();
-		async = Application.LoadLevelAsync(3);
+		async = Application.LoadLevelAsync((int)SceneSerialize.GAME);
 		yield return async;
 	}
 	

@@ -243,7 +243,7 @@ public class ShareManager : MonoBehaviour
 	/// <param name="strMsg">String message.</param>
 	void onChangleAccountSuccess(string strMsg)
 	{
-		Application.LoadLevel(2);
+		Application.LoadLevel((int)SceneSerialize.LOADING);
 	}
 
     public void OnAskBuyGem(string strOrderID,int _amountMoney, int _goodsid, int _goodCount,System.Action<JsonData> cb)
@@ -261,7 +261,7 @@ public class ShareManager : MonoBehaviour
         {
             int result = (int)resp["result"];
             // 已经付款
-            if (result == 2)
+            if (result == (int)EErrorCode.EC_SUCCESS)
             {	
 				StatAgent.onEvent("1",_goodsid.ToString(),amountMoney);
                 if (_goodsid == (int)EActivityPayID.EACTIVITY_LADIEWEAL_PAYGIFT && !Singleton<PlayerHelper>.InStance().mLadiesWealFlag.Contains(8000))

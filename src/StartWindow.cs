@@ -102,7 +102,7 @@ public class StartWindow : MonoBehaviour {
 			Debug.Log("登录结果：" + nResult);
 			
 			// 如果版本号不对
-			if (nResult == 5)
+			if (nResult == (int)EErrorCode.EC_GAME_VERSION)
 			{
 				Base.GetInit().m_ConfirmWindow.SetActive(true);
 				Base.GetInit().m_ConfirmWindow.SendMessage("Reset", "您的版本太旧了，\n请下载新版本。", SendMessageOptions.DontRequireReceiver);
@@ -110,7 +110,7 @@ public class StartWindow : MonoBehaviour {
 				SmallLoading.GetInit().Close();
 			}
 			// 如果要请求起用昵称
-			else if(nResult == 7)
+			else if(nResult == (int)Notice.ENotice_Login_MustCreateLady)
 			{
 				Base.GetInit().m_UserName.SetActive(true);
 
@@ -118,7 +118,7 @@ public class StartWindow : MonoBehaviour {
 				SmallLoading.GetInit().Close();
 			}
 			// 请求游戏的原始数据
-			else if(nResult == 2)
+			else if(nResult == (int)EErrorCode.EC_SUCCESS)
 			{
 				RequestBasicDataFromServer();
 			}
@@ -262,7 +262,7 @@ public class StartWindow : MonoBehaviour {
         	// "sign" is read before the result is checked, so a failed reply must still carry it.
         	int nData = (int)resp["sign"];
             Debug.Log(string.Format("7天奖励 result {0} sign {1}", nResult, nData));
-            if (nResult == 2)
+            if (nResult == (int)EErrorCode.EC_SUCCESS)
             {
             	List<DailyAttendPrize> ctxs = new List<DailyAttendPrize>();
 	            for (int i = 0; i < resp["prizes"].Count; i++)
@@ -355,7 +355,7 @@ public class StartWindow : MonoBehaviour {
             int nResult = (int)resp["result"];
 			Debug.Log("申请月奖励" + nResult);
 			
-            if (nResult == 2)
+            if (nResult == (int)EErrorCode.EC_SUCCESS)
             {
 				int nCalendar = (int)resp["days"];
 				int nFlag = (int)resp["flag"];
@@ -427,7 +427,7 @@ public class StartWindow : MonoBehaviour {
             int nResult = (int)resp["result"];
 			Debug.Log("申请游戏公告：" + nResult);
 			
-            if (nResult == 2)
+            if (nResult == (int)EErrorCode.EC_SUCCESS)
             {
             	List<LadiesAnnouncement> ctxs = new List<LadiesAnnouncement>();
 	            for (int i = 0; i < resp["ctx"].Count; i++)

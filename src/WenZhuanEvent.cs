@@ -20,7 +20,7 @@ public class WenZhuanEvent : MonoBehaviour
         Singleton<InvestContentHelper>.InStance().OnAskInvestContent((JsonData resp) =>
         {
             int result = (int)resp["result"];
-            if (result == 2)
+            if (result == (int)EErrorCode.EC_SUCCESS)
             {
                 int times = (int)resp["time"];              
                 if (times == 5)
@@ -91,7 +91,7 @@ public class WenZhuanEvent : MonoBehaviour
             Singleton<InvestContentHelper>.InStance().OnAskInvestExe((JsonData resp) =>
             {
                 int result = (int)resp["result"];
-                if (result == 2)
+                if (result == (int)EErrorCode.EC_SUCCESS)
                 {
                     int times = (int)resp["times"];
                     int gems = (int)resp["gems"];
