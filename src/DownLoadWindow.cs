@@ -101,7 +101,7 @@ public class DownLoadWindow : MonoBehaviour
 		    }
 		    else if (result == (int)EErrorCode.EC_GAME_VERSION)
 		    {
-				CueWindow.GetInit().Open("您的版本太旧了，请重新下载新版本!",true,(CueDelegate)Cancle_Event,(CueDelegate)Cancle_Event);
+				CueWindow.GetInit().Open("您的版本太旧了，请重新下载新版本!",true,Cancle_Event,Cancle_Event);
 		    }
 			else
 			{

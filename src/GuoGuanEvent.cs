@@ -133,7 +133,7 @@ public class GuoGuanEvent : MonoBehaviour
 				{
 			        //提示
 			        ItemDesc id = new ItemDesc();
-			        id.type = (byte)(EGameItemType.EITEM_TYPE_ATTIRE);
+			        id.type = (int)EGameItemType.EITEM_TYPE_ATTIRE;
 			        id.FillParam(clothID, 1);
 			        GameData.ShowItemGet(id);
 					

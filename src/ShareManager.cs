@@ -138,9 +138,8 @@ public class ShareManager : MonoBehaviour
 		//UC测试
 		string url = "http://login2.example/uc-sdkserver-demo-php/VerifySessionClient.php";
 		//提交sid值
-		string paras = post;
 		//将变表转换为某种特定的编码格式的字符串，写为流oStream
-		byte[] data = System.Text.Encoding.UTF8.GetBytes(paras);
+		byte[] data = System.Text.Encoding.UTF8.GetBytes(post);
 		//定义一个网络请求对像www,请求的url地址是www,Form是发出请求时要提交的表单数据
 		WWW www = new WWW(url, data);
 		//反回一个IEnumerator接口成员指向当前枚举 yield return 将一个返回值提供给枚举器对象

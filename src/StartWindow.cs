@@ -156,8 +156,6 @@ public class StartWindow : MonoBehaviour {
 	// 从服务器请求基础数据
 	void RequestBasicDataFromServer()
 	{
-		int nResult = -1;
-		
 		// 清除旧的数据
 		Singleton<DBHelper>.InStance().Close();
 		Singleton<DBHelper>.InStance().Start();
@@ -392,8 +390,7 @@ public class StartWindow : MonoBehaviour {
 				// flags has 31 entries, so ctx may hold at most 31 entries or flags[i] throws.
 				for (int i = 0; i < ctxs.Count; i++)
 				{
-					MonthPrizeWindow.MonthPrize prize;
-					prize =  new MonthPrizeWindow.MonthPrize();
+					MonthPrizeWindow.MonthPrize prize = new MonthPrizeWindow.MonthPrize();
 					prize.ctx = ctxs[i];
 					prize.nFlag = flags[i];
 					prize.nCurDay = nCalendar;

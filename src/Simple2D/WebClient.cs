@@ -46,7 +46,7 @@ namespace Simple2D{
 		
 		IEnumerator IRequest(JsonData _request, int timeout, UniAsyncCallback _callback){
 			// timeout is in milliseconds.
-			DateTime maxtime = DateTime.Now.AddMilliseconds((double)timeout);
+			DateTime maxtime = DateTime.Now.AddMilliseconds(timeout);
 			// The body is a form field "post" holding the Base64 of the request JSON.
 			string paras = "post="+Base64Util.Encode(_request.ToJson());
 			byte[] data = System.Text.Encoding.UTF8.GetBytes(paras);
