@@ -132,10 +132,10 @@ public class GuoGuanEvent : MonoBehaviour
 				if(clothID != 0)
 				{
 			        //提示
-			        ItemDesc id = new ItemDesc();
-			        id.type = (int)EGameItemType.EITEM_TYPE_ATTIRE;
-			        id.FillParam(clothID, 1);
-			        GameData.ShowItemGet(id);
+			        ItemDesc itemdesc = new ItemDesc();
+			        itemdesc.type = (int)EGameItemType.EITEM_TYPE_ATTIRE;
+			        itemdesc.FillParam(clothID, 1);
+			        GameData.ShowItemGet(itemdesc);
 					
 					//状态刷新
 		            stateList[part - 1].spriteName = "element-40";

@@ -212,7 +212,7 @@ public class ShareManager : MonoBehaviour
 	/// <param name="strMsg">String message.</param>
 	void onBuySuccess(string strMsg)
 	{
-		OnAskBuyGem(strMsg, amountMoney, goodsID,goodsCount,(JsonData SCRetGetSuitPrize) =>
+		OnAskBuyGem(strMsg, amountMoney, goodsID,goodsCount,(JsonData resp) =>
         {
 
          });
