@@ -464,7 +464,11 @@ namespace UnityEngine
 			{
 				if (t.gameObject.activeSelf) Propagate(t.gameObject, on);
 			}
-			if (!on) routines.RemoveAll(r => r.done = r.owner.gameObject == go);
+			if (!on)
+			{
+				foreach (Coroutine r in routines) if (r.owner.gameObject == go) r.done = true;
+				routines.RemoveAll(r => r.done);
+			}
 		}
 
 		internal static void Activate(Component c)
